@@ -1,0 +1,16 @@
+using System;
+using GooglePlayGames.BasicApi;
+
+namespace GooglePlayGames {
+    internal interface TokenClient {
+        /// <summary>
+        /// GetEmail has a returning form and a callback form. Only the callback form also passes a
+        /// status code.
+        /// </summary>
+        string GetEmail ();
+        void GetEmail (Action<CommonStatusCodes, string> callback);
+        string GetAccessToken ();
+        void GetIdToken (string serverClientId, Action<string> idTokenCallback);
+        void SetRationale(string rationale);
+    }
+}
