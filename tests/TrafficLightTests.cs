@@ -3,39 +3,28 @@ using Xunit;
 
 public class TrafficLightTests
 {
-    private static Light Lamp()
+    private static string Lit(string crossing)
     {
-        return new GameObject("Lamp").AddComponent<Light>();
-    }
-
-    private static string Lit(Light red, Light yellow, Light green)
-    {
-        return (red.enabled ? "R" : "") + (yellow.enabled ? "Y" : "") + (green.enabled ? "G" : "");
+        return (Fresh.Get<Light>(crossing + " Red").enabled ? "R" : "")
+            + (Fresh.Get<Light>(crossing + " Yellow").enabled ? "Y" : "")
+            + (Fresh.Get<Light>(crossing + " Green").enabled ? "G" : "");
     }
 
     [Fact]
     public void BothLightsGoGreenYellowRedInTheirOwnRoundsForEver()
     {
-        Fresh.Start();
-        TrafficLight road = new GameObject("TrafficLight").AddComponent<TrafficLight>();
-        road.Red = Lamp();
-        road.Yellow = Lamp();
-        road.Green = Lamp();
-        TrafficLightRealistic realistic = new GameObject("TrafficLightRealistic").AddComponent<TrafficLightRealistic>();
-        realistic.Red = Lamp();
-        realistic.Yellow = Lamp();
-        realistic.Green = Lamp();
+        Fresh.Game("play 1");
 
-        // Each pair: seconds to wait, then the road light and the realistic one.
-        (float wait, string road, string realistic)[] steps =
+        // Each step: seconds to wait, then the road light and the realistic one.
+        (string wait, string road, string realistic)[] steps =
         {
-            (1, "G", "G"), (11, "Y", "G"), (8, "R", "G"), (7, "G", "G"),
-            (5, "G", "Y"), (4, "Y", "R"), (30, "R", "G"),
+            ("1", "G", "G"), ("11", "Y", "G"), ("8", "R", "G"), ("7", "G", "G"),
+            ("5", "G", "Y"), ("4", "Y", "R"), ("30", "R", "G"),
         };
-        foreach ((float wait, string roadLit, string realisticLit) in steps)
+        foreach ((string wait, string road, string realistic) in steps)
         {
-            Fresh.Wait(wait);
-            Assert.Equal((roadLit, realisticLit), (Lit(road.Red, road.Yellow, road.Green), Lit(realistic.Red, realistic.Yellow, realistic.Green)));
+            Fresh.Run("wait " + wait);
+            Assert.Equal((road, realistic), (Lit("TrafficLight"), Lit("TrafficLightRealistic")));
         }
     }
 }
