@@ -25,6 +25,21 @@ public class SignalTests
         Assert.Equal(new[] { true }, Lit("SignalBlinking"));
     }
 
+    [Fact]
+    public void ClosingTheDoorsTurnsEverySignalGreenAndDisarmsTheBreaks()
+    {
+        Fresh.Game("play 1");
+        Fresh.Run(Fresh.Board);
+
+        Assert.Equal(new[] { false }, Lit("Red"));
+        Assert.Equal(new[] { true }, Lit("Green"));
+        Assert.All(GameObject.FindGameObjectsWithTag("SignalBreak"), o => Assert.False(o.GetComponent<BoxCollider>().enabled));
+        Assert.True(Fresh.Get<Animator>("Rood").GetBool("On"));
+        Assert.False(Fresh.Get<Animator>("Rood").GetBool("Off"));
+        Fresh.Run("enter SignalBreak");
+        Assert.False(Fresh.On("GameOverPanel"));
+    }
+
     [Theory]
     [InlineData("SignalBreak", "Signal Break Voilation")]
     [InlineData("Finish", "Trains Accident")]

@@ -438,7 +438,8 @@ public class PlayUI : MonoBehaviour {
 
         this.GetComponent<AudioSource>().Stop();
         // FindObjectOfType scans the whole scene on every call.
-        Player tempp = (Player)FindObjectOfType(typeof(Player)); ;
+        Player tempp = (Player)FindObjectOfType(typeof(Player));
+        tempp.SignalOnOff();
     }
 
     /// <summary>
