@@ -150,8 +150,12 @@ public sealed class Game
     private static void Stay(string tag, int steps)
     {
         GameObject train = Train();
+        if (train == null)
+        {
+            return;
+        }
         BoxCollider zone = Zone(tag, tag);
-        for (int step = 0; train != null && step < steps; step++)
+        for (int step = 0; step < steps; step++)
         {
             if (zone.enabled)
             {
