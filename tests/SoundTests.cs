@@ -24,6 +24,17 @@ public class SoundTests
     }
 
     [Fact]
+    public void InstanceWithNoMusicPlayerInTheSceneMakesOneThatPlaysAndTakesTheVolume()
+    {
+        Fresh.Start();
+        SoundManager.Instance.Volume(0.5f);
+
+        AudioSource music = Fresh.Get<AudioSource>("SoundManager");
+        Assert.True(music.isPlaying);
+        Assert.Equal(0.5f, music.volume);
+    }
+
+    [Fact]
     public void SoundOnOffFlipsThePauseTheSpriteAndTheStoredSettingTogether()
     {
         Fresh.Game("play 1", "wait 0.1", "call PlayUI SoundOnOff");

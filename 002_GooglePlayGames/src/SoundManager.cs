@@ -13,7 +13,9 @@ public class SoundManager : MonoBehaviour {
         {
             if (instance == null)
             {
-                instance = new GameObject("SoundManager").AddComponent<SoundManager>();
+                GameObject music = new GameObject("SoundManager");
+                music.AddComponent<AudioSource>();
+                instance = music.AddComponent<SoundManager>();
             }
             return instance;
         }
