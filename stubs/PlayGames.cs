@@ -1,6 +1,5 @@
-// Stand-ins for the Play Games and Play Services types that the API files under
-// 002_GooglePlayGames/src name: a sign-in and achievements service that the game never calls, so
-// these are bare declarations.
+// Stand-ins for the Play Games and Play Services types that the API files under src/ name: a
+// sign-in and achievements service that the game never calls, so these are bare declarations.
 namespace GooglePlayGames.BasicApi
 {
     public enum CommonStatusCodes
