@@ -11,7 +11,7 @@ public class Player : MonoBehaviour {
 
     PlayUI playui;
 
-    GameObject[] RedSignal, YellowSingal, GreenSignal, SignalBreakCol, SignalBlinkingObj;
+    GameObject[] RedSignal, YellowSignal, GreenSignal, SignalBreakCol, SignalBlinkingObj;
     public GameObject CrossTrain1;
 
     int finalstopstay;
@@ -25,7 +25,7 @@ public class Player : MonoBehaviour {
         // Tagged objects are gathered once here, so signals spawned later are never touched by the
         // loops below.
         RedSignal = GameObject.FindGameObjectsWithTag("Red");
-        YellowSingal = GameObject.FindGameObjectsWithTag("Yellow");
+        YellowSignal = GameObject.FindGameObjectsWithTag("Yellow");
         GreenSignal = GameObject.FindGameObjectsWithTag("Green");
         SignalBreakCol = GameObject.FindGameObjectsWithTag("SignalBreak");
         SignalBlinkingObj = GameObject.FindGameObjectsWithTag("SignalBlinking");
@@ -36,7 +36,7 @@ public class Player : MonoBehaviour {
         {
             redsignal.GetComponent<Light>().enabled = true;
         }
-        foreach (GameObject yellowsignal in YellowSingal)
+        foreach (GameObject yellowsignal in YellowSignal)
         {
             yellowsignal.GetComponent<Light>().enabled = false;
         }
@@ -61,7 +61,7 @@ public class Player : MonoBehaviour {
             {
                 redsignal.GetComponent<Light>().enabled = true;
             }
-            foreach (GameObject yellowsignal in YellowSingal)
+            foreach (GameObject yellowsignal in YellowSignal)
             {
                 yellowsignal.GetComponent<Light>().enabled = false;
             }
@@ -80,7 +80,7 @@ public class Player : MonoBehaviour {
             {
                 redsignal.GetComponent<Light>().enabled = false;
             }
-            foreach (GameObject yellowsignal in YellowSingal)
+            foreach (GameObject yellowsignal in YellowSignal)
             {
                 yellowsignal.GetComponent<Light>().enabled = true;
             }
@@ -105,7 +105,7 @@ public class Player : MonoBehaviour {
             {
                 redsignal.GetComponent<Light>().enabled = false;
             }
-            foreach (GameObject yellowsignal in YellowSingal)
+            foreach (GameObject yellowsignal in YellowSignal)
             {
                 yellowsignal.GetComponent<Light>().enabled = false;
             }
@@ -233,24 +233,24 @@ public class Player : MonoBehaviour {
     /// </summary>
     IEnumerator InstructionsBlinking()
     {
-        Text tempInstructionsblinking = GameObject.FindGameObjectWithTag("Ins").GetComponent<Text>();
+        Text instructionsText = GameObject.FindGameObjectWithTag("Ins").GetComponent<Text>();
         yield return new WaitForSeconds(1);
-        tempInstructionsblinking.enabled = false;
+        instructionsText.enabled = false;
 
         yield return new WaitForSeconds(0.5f);
-        tempInstructionsblinking.enabled = true;
+        instructionsText.enabled = true;
 
         yield return new WaitForSeconds(1);
-        tempInstructionsblinking.enabled = false;
+        instructionsText.enabled = false;
 
         yield return new WaitForSeconds(0.5f);
-        tempInstructionsblinking.enabled = true;
+        instructionsText.enabled = true;
 
         yield return new WaitForSeconds(1);
-        tempInstructionsblinking.enabled = false;
+        instructionsText.enabled = false;
 
         yield return new WaitForSeconds(0.5f);
-        tempInstructionsblinking.enabled = true;
+        instructionsText.enabled = true;
 
     }
 
