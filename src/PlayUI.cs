@@ -123,15 +123,15 @@ public class PlayUI : MonoBehaviour {
 		{
 			RenderSettings.skybox = ShinyskyBox;
 			RenderSettings.ambientIntensity = 1;
-			SplatPrototype[] tt=new SplatPrototype[GrassTextureForTerrain.Length];
+			SplatPrototype[] splatPrototypes=new SplatPrototype[GrassTextureForTerrain.Length];
 			for (int i = 0; i < GrassTextureForTerrain.Length; i++) {
-				tt[i]=new SplatPrototype();
-				tt[i].texture=GrassTextureForTerrain[i];
+				splatPrototypes[i]=new SplatPrototype();
+				splatPrototypes[i].texture=GrassTextureForTerrain[i];
 			}
 			
 		// splatPrototypes is replaced as a whole array, so every terrain layer comes from the
 		// chosen texture set.
-		tr.terrainData.splatPrototypes=tt;
+		tr.terrainData.splatPrototypes=splatPrototypes;
 		// Only the rainy branch keeps Thundrsfx; the other branches destroy it, and
 		// RainEnvirnmentSfx is started only in the rainy branch, so it never touches the destroyed
 		// object.
@@ -142,25 +142,25 @@ public class PlayUI : MonoBehaviour {
 			StartCoroutine("RainEnvirnmentSfx");
 			RenderSettings.skybox = RainyskyBox;
 			RenderSettings.ambientIntensity = 0.6f;	
-			SplatPrototype[] tt=new SplatPrototype[GrassTextureForTerrain.Length];
+			SplatPrototype[] splatPrototypes=new SplatPrototype[GrassTextureForTerrain.Length];
 			for (int i = 0; i < GrassTextureForTerrain.Length; i++) {
-				tt[i]=new SplatPrototype();
-				tt[i].texture=GrassTextureForTerrain[i];
+				splatPrototypes[i]=new SplatPrototype();
+				splatPrototypes[i].texture=GrassTextureForTerrain[i];
 				}
 			
-		tr.terrainData.splatPrototypes=tt;
+		tr.terrainData.splatPrototypes=splatPrototypes;
 		}
 		else if(LevelToPlay>10 && LevelToPlay <=15)
 		{
 			RenderSettings.skybox = snowbox;
 			RenderSettings.ambientIntensity = 1;
-			SplatPrototype[] tt=new SplatPrototype[SnowTextureForTerrain.Length];
+			SplatPrototype[] splatPrototypes=new SplatPrototype[SnowTextureForTerrain.Length];
 			for (int i = 0; i < SnowTextureForTerrain.Length; i++) {
-				tt[i]=new SplatPrototype();
-				tt[i].texture=SnowTextureForTerrain[i];
+				splatPrototypes[i]=new SplatPrototype();
+				splatPrototypes[i].texture=SnowTextureForTerrain[i];
 				}
 			
-		tr.terrainData.splatPrototypes=tt;
+		tr.terrainData.splatPrototypes=splatPrototypes;
 		Destroy(Thundrsfx);
 		}
 
@@ -430,16 +430,15 @@ public class PlayUI : MonoBehaviour {
         GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>().enabled = true;
         GameObject.FindGameObjectWithTag("InsideView").GetComponent<Camera>().enabled = false;
         PlayModePanel.SetActive(true);
-        GameObject[] temp = GameObject.FindGameObjectsWithTag("IdlePsngr");
-        foreach (GameObject idlepsngr in temp)
+        foreach (GameObject idlepsngr in GameObject.FindGameObjectsWithTag("IdlePsngr"))
         {
             Destroy(idlepsngr);
         }
 
         this.GetComponent<AudioSource>().Stop();
         // FindObjectOfType scans the whole scene on every call.
-        Player tempp = (Player)FindObjectOfType(typeof(Player));
-        tempp.SignalOnOff();
+        Player player = (Player)FindObjectOfType(typeof(Player));
+        player.SignalOnOff();
     }
 
     /// <summary>
